@@ -184,7 +184,7 @@ public class RocketManager : MonoBehaviour
 
     public void SaveTheEarthScene()
     {
-        SceneManager.LoadScene("Level02");
+        SceneManager.LoadScene("SaveEarth");
         Time.timeScale = 1f;
 
         if (RocketManagerStartScene.adAfterTries > 0)

@@ -140,7 +140,7 @@ public class SaveEarthManager : MonoBehaviour
 
     public void SaveTheEarthScene()
     {
-        SceneManager.LoadScene("Level02");
+        SceneManager.LoadScene("SaveEarth");
         Time.timeScale = 1f;
 
         if (RocketManagerStartScene.adAfterTries > 0)
