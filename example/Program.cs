@@ -51,9 +51,9 @@ public static class Program
         {
             foreach (GameObject obj in SceneManager.GetActiveScene().GetRootGameObjects())
             {
-                Text text = obj.GetComponent<Text>();
                 if (obj.activeSelf)
                 {
+                    Text text = obj.GetComponent<Text>();
                     Console.WriteLine(obj.name + " " + obj.transform.position.x.ToString("0.00") + " " + obj.transform.position.y.ToString("0.00") + (text != null ? " " + text.text : ""));
                 }
             }
