@@ -15,9 +15,10 @@ namespace UnityEngine
             {
                 foreach (GameObject obj in SceneManager.GetActiveScene().GetRootGameObjects())
                 {
-                    if (obj.activeSelf && obj.GetComponent<Camera>() != null)
+                    Camera camera = obj.GetComponent<Camera>();
+                    if (obj.activeSelf && camera != null)
                     {
-                        return obj.GetComponent<Camera>();
+                        return camera;
                     }
                 }
                 return null;
