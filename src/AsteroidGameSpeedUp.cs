@@ -50,7 +50,7 @@ public class AsteroidGameSpeedUp : MonoBehaviour
         // jumps straight to maxSpeed.
         asteroidSpeed = Mathf.Lerp(asteroidSpeed, maxSpeed, Time.time * byHowMuchToSpeedUp);
         print(asteroidSpeed);
-        if (asteroidSpeed <= byHowMuchToSpeedUp)
+        if (asteroidSpeed < maxSpeed)
         {
             SpeedTheAsteroidUp();
         }
@@ -59,8 +59,7 @@ public class AsteroidGameSpeedUp : MonoBehaviour
     }
 
     /// <summary>
-    /// Starts the delayed step; it repeats only while asteroidSpeed stays at or below
-    /// byHowMuchToSpeedUp.
+    /// Starts the delayed step; it repeats until asteroidSpeed reaches maxSpeed.
     /// </summary>
     public void SpeedTheAsteroidUp()
     {

@@ -28,6 +28,8 @@ public abstract class GameTest
         PlayerPrefs.DeleteAll();
         RocketManagerStartScene.adAfterTries = 0;
         Time.timeScale = 1f;
+        // A new game's clock: the scripts read Time.time.
+        Time.now = 0;
         Console.SetOut(output);
         SceneManager.LoadScene(0);
         PlayerLoop.RunFrame();

@@ -91,5 +91,10 @@ public class RuleTests : GameTest
         // Each frame closes 0.2% of the gap to maxSpeed; the step after 1 s closes about 12%.
         Play("wait 0.2");
         Assert.True(asteroid.maxSpeed - asteroid.asteroidSpeed < 0.9f * gap);
+
+        // Below maxSpeed, the step starts the next one: about 22% more after another second.
+        gap = asteroid.maxSpeed - asteroid.asteroidSpeed;
+        Play("wait 1");
+        Assert.True(asteroid.maxSpeed - asteroid.asteroidSpeed < 0.75f * gap);
     }
 }
