@@ -41,7 +41,7 @@ public class RocketManager : MonoBehaviour
 
         rocketAnim.SetActive(false);
         // Keeps the screen awake while the rocket is held and not touched.
-        Screen.sleepTimeout = (int)SleepTimeout.NeverSleep;
+        Screen.sleepTimeout = SleepTimeout.NeverSleep;
       
         rocketSoundSource = GetComponent<AudioSource>();
         // Sound stays silent until a move button sets one of the rocket flags.

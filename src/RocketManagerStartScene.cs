@@ -38,7 +38,7 @@ public class RocketManagerStartScene : MonoBehaviour
     {
         rocketAnim.SetActive(false);
         // Also covers the menu scene, which has no other input to keep it awake.
-        Screen.sleepTimeout = (int)SleepTimeout.NeverSleep; // don't let screen go to sleep!
+        Screen.sleepTimeout = SleepTimeout.NeverSleep; // don't let screen go to sleep!
         print(adAfterTries);
     }
 

@@ -35,7 +35,7 @@ public class SaveEarthManager : MonoBehaviour
 
     public void Start()
     {
-        Screen.sleepTimeout = (int)SleepTimeout.NeverSleep;
+        Screen.sleepTimeout = SleepTimeout.NeverSleep;
       
         rocketSoundSource = GetComponent<AudioSource>();
         // Muted and zeroed at start; nothing in this class turns it back on.
