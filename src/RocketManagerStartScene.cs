@@ -25,7 +25,7 @@ public class RocketManagerStartScene : MonoBehaviour
         // reached.
         if (adAfterTries == 0)
         {
-            adAfterTries = 3;
+            adAfterTries = numberOfAds;
         }
         Advertisement.Initialize("YOUR_UNITY_ADS_GAME_ID");
 
